@@ -30,17 +30,17 @@ namespace BelteTix
         internal readonly DataTable PortsAddrListBindingSource = NewListTable();
         internal WaitingWindow m_WaitingWindow;
         private Color m_ClosedColor;
-        internal SerialIFD[] m_ifd;
+        private SerialIFD[] m_ifd;
         internal Parameters[] m_EditParameters;
-        internal RecordingData[] m_RecordingData_Driver;
+        private RecordingData[] m_RecordingData_Driver;
         // アタッチ中のドライバの行、なければ -1
-        internal int m_attachedIndex = -1;
+        private int m_attachedIndex = -1;
         private readonly string ParamContFileName = FindPath.GetDataFilePath("ParamCont.csv");
         private readonly MotorType m_MotorType = new MotorType();
         private readonly StateValue m_StateValue = new StateValue();
         private readonly MonitorGraph m_MonitorGraph = new MonitorGraph(2);
-        internal Parameters m_ParamList;
-        internal readonly List<Parameters.ParamInfo>[] m_TuningModeParamList = new List<Parameters.ParamInfo>[ControlModeNames.Length];
+        private Parameters m_ParamList;
+        private readonly List<Parameters.ParamInfo>[] m_TuningModeParamList = new List<Parameters.ParamInfo>[ControlModeNames.Length];
         #endregion
 
         public Form1()
