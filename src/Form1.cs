@@ -69,8 +69,8 @@ namespace BelteTix
             string portName;
             dynamic Port;
             int Pos;
-            string Address;
-            int addr;
+            string portNumberText;
+            int portNumber;
             string drvVerStr;
             #endregion
             #region "全ポート対象に検索する"
@@ -82,11 +82,11 @@ namespace BelteTix
                 Pos = Port.IndexOf("COM");
                 if (Pos != -1)
                 {
-                    Address = Port.Substring(Pos + 3);
+                    portNumberText = Port.Substring(Pos + 3);
                     // The number after "COM" becomes the port value stored in column 3, e.g.
-                    // "COM12" gives 12. If it does not parse, TryParse leaves addr at 0, and that
-                    // 0 is stored instead.
-                    if (int.TryParse(Address, out addr))
+                    // "COM12" gives 12. If it does not parse, TryParse leaves portNumber at 0,
+                    // and that 0 is stored instead.
+                    if (int.TryParse(portNumberText, out portNumber))
                     {
                     }
                     portName = Port;
@@ -181,7 +181,7 @@ namespace BelteTix
                                 // row, which is the one just added or row 0.
                                 row = DataGridViewPort.Rows.Count - 1;
                                 DataGridViewPort.Rows[row].Cells[0].Value = false;
-                                DataGridViewPort.Rows[row].Cells[3].Value = addr;
+                                DataGridViewPort.Rows[row].Cells[3].Value = portNumber;
                                 DataGridViewPort.Rows[row].Cells[4].Value = SlabeAddr;
                                 DataGridViewPort.Rows[row].Cells[5].Value = driver_type;
                                 DataGridViewPort.Rows[row].Cells[8].Value = motor_type;
@@ -247,7 +247,7 @@ namespace BelteTix
             var loopTo = (PortsListBindingSource.Rows.Count - 1);
             for (i = 0; i <= loopTo; i++)
             {
-                bool is1 = true;
+                bool isUnused = true;
                 string dispstr = PortsListBindingSource.Rows[i]["Display"].ToString();
                 // スタートアップの一覧にあるか、もう削除対象の一覧にあったら処理しません。
                 foreach (dynamic Port_loopVariable in arrPort)
@@ -260,17 +260,17 @@ namespace BelteTix
                             continue;
                         }
 
-                        is1 = false;
+                        isUnused = false;
                         break;
                     }
                     else if (Operators.CompareString(dispstr, Port, false) == 0)
                     {
-                        is1 = false;
+                        isUnused = false;
                         break;
                     }
                 }
 
-                if (is1)
+                if (isUnused)
                 {
                     removeList.Add(dispstr);
                 }
