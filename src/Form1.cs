@@ -86,9 +86,7 @@ namespace BelteTix
                     // The number after "COM" becomes the port value stored in column 3, e.g.
                     // "COM12" gives 12. If it does not parse, TryParse leaves portNumber at 0,
                     // and that 0 is stored instead.
-                    if (int.TryParse(portNumberText, out portNumber))
-                    {
-                    }
+                    int.TryParse(portNumberText, out portNumber);
                     portName = Port;
                     if (m_WaitingWindow != null)
                     {
@@ -338,19 +336,18 @@ namespace BelteTix
 
         private string GetSamplingPeriodEx(CommandStub stub, int slabeAddr)
         {
-            buffer_cond_ex_t ex = default(buffer_cond_ex_t);
-            string rtn = "";
+            buffer_cond_ex_t cond = default(buffer_cond_ex_t);
             try
             {
-                stub.cmd_GET_BUFFER_COND_EX(slabeAddr, ref ex);
+                stub.cmd_GET_BUFFER_COND_EX(slabeAddr, ref cond);
                 SleepSecond(10);
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
             }
 
             // If the command fails, the struct keeps its default and "0" is returned.
-            return ex.m_sampling_period0.ToString() ;
+            return cond.m_sampling_period0.ToString();
         }
 
         #endregion
@@ -539,7 +536,6 @@ namespace BelteTix
         /// </summary>
         private string TrimMejorVersion(object version_str)
         {
-            string rtn;
             if (Conversions.ToBoolean(Operators.NotObject(Operators.CompareObjectEqual(version_str, "", false))))
             {
                 int minorpos;
@@ -552,8 +548,7 @@ namespace BelteTix
                 }
             }
 
-            rtn = Conversions.ToString(version_str);
-            return rtn;
+            return Conversions.ToString(version_str);
         }
 
         /// <summary>
