@@ -147,16 +147,16 @@ namespace BelteTix
                                 driverversion.revision = dver.m_revision;
                                 driverversion.build = dver.m_build;
                                 drvVerStr = driverversion.convert_to_string();
-                                string dver_extra = libhpsmtcomm1.util.NumericalData.toHexString((UInt32)dver.m_extra, 4);
-                                string dver_date = libhpsmtcomm1.util.NumericalData.toHexString(dver.m_built_date, 8);
-                                string driver_type = m_MotorType.GetDriverName(libhpsmtcomm1.util.NumericalData.toHexString(driverTypeCode, 8), libhpsmtcomm1.util.NumericalData.toHexString(driverTypeAmp, 8));
-                                string motor_type = m_MotorType.GetMotorName(libhpsmtcomm1.util.NumericalData.toHexString(DeviceType.m_motor, 8));
-                                string sensor_type_encorder = libhpsmtcomm1.util.NumericalData.toHexString(DeviceType.m_encoder, 8);
-                                string serial_drive = libhpsmtcomm1.util.NumericalData.toHexString(dser.m_driver, 8);
-                                string serial_motor = libhpsmtcomm1.util.NumericalData.toHexString(dser.m_motor, 8);
-                                string serial_sensor_encorder = libhpsmtcomm1.util.NumericalData.toHexString(dser.m_encoder, 8);
+                                string dver_extra = NumericalData.toHexString((UInt32)dver.m_extra, 4);
+                                string dver_date = NumericalData.toHexString(dver.m_built_date, 8);
+                                string driver_type = m_MotorType.GetDriverName(NumericalData.toHexString(driverTypeCode, 8), NumericalData.toHexString(driverTypeAmp, 8));
+                                string motor_type = m_MotorType.GetMotorName(NumericalData.toHexString(DeviceType.m_motor, 8));
+                                string sensor_type_encorder = NumericalData.toHexString(DeviceType.m_encoder, 8);
+                                string serial_drive = NumericalData.toHexString(dser.m_driver, 8);
+                                string serial_motor = NumericalData.toHexString(dser.m_motor, 8);
+                                string serial_sensor_encorder = NumericalData.toHexString(dser.m_encoder, 8);
                                 // This is the same word as driverTypeAmp, shown in its own column.
-                                string nvProtectionCode = libhpsmtcomm1.util.NumericalData.toHexString(driverTypeAmp, 8);
+                                string nvProtectionCode = NumericalData.toHexString(driverTypeAmp, 8);
 
                                 // SHARE TIMEインターバル タイムアウト対策
 
