@@ -3,7 +3,6 @@ using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Collections;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using BelteTix.driverversion;
 using BelteTix.findpath;
@@ -356,7 +355,6 @@ namespace BelteTix
         /// 通信用の
         /// SerialIFDを配列にして複数のドライバを同時に扱えるようにする
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
         private void InitializeComSetting()
         {
             DataGridViewPort.RowHeadersVisible = false;
